@@ -7,8 +7,6 @@ using Orchard;
 using Orchard.DisplayManagement;
 using Orchard.DisplayManagement.Descriptors;
 using Orchard.DisplayManagement.Shapes;
-using Orchard.Logging;
-using Orchard.Environment.Extensions.Models;
 using Orchard.DisplayManagement.Implementation;
 
 namespace So.CustomShapes {

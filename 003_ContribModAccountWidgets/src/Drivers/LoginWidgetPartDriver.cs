@@ -2,7 +2,6 @@ using Contrib.Mod.AccountWidgets.Models;
 using Orchard;
 using Orchard.ContentManagement.Drivers;
 using Orchard.Environment.Extensions;
-using Orchard.UI.Zones;
 
 namespace Contrib.Mod.AccountWidgets.Drivers {
     [OrchardFeature("Contrib.Mod.AccountWidgets.LoginWidgets")]
