@@ -107,8 +107,15 @@ namespace Orchard.ContentManagement.MetaData.Builders {
             var existing = _part.Fields.FirstOrDefault(f => f.Name == fieldName);
             var builder = new ContentPartFieldDefinitionBuilder(existing, fieldName);
             configuration(builder);
+            var built = builder.Build();
+            if (existing != null && existing.FieldDefinition.Name == built.FieldDefinition.Name) {
+                // Settings change in place, so the items that already hold the field see them.
+                existing.Settings.Clear();
+                foreach (var setting in built.Settings) existing.Settings[setting.Key] = setting.Value;
+                return this;
+            }
             if (existing != null) _part.Fields.Remove(existing);
-            _part.Fields.Add(builder.Build());
+            _part.Fields.Add(built);
             return this;
         }
     }

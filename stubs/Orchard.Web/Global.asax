@@ -1,0 +1,1 @@
+<%@ Application Inherits="Orchard.Web.MvcApplication" Language="C#" %>
