@@ -151,6 +151,7 @@ namespace Orchard.ContentManagement.MetaData.Builders {
 namespace Orchard.ContentManagement.MetaData {
     public interface IContentDefinitionManager : ISingletonDependency {
         IEnumerable<ContentTypeDefinition> ListTypeDefinitions();
+        IEnumerable<ContentPartDefinition> ListPartDefinitions();
         ContentTypeDefinition GetTypeDefinition(string name);
         ContentPartDefinition GetPartDefinition(string name);
         void AlterTypeDefinition(string name, Action<ContentTypeDefinitionBuilder> alteration);
@@ -162,6 +163,7 @@ namespace Orchard.ContentManagement.MetaData {
         private readonly Dictionary<string, ContentPartDefinition> _parts = new Dictionary<string, ContentPartDefinition>();
 
         public IEnumerable<ContentTypeDefinition> ListTypeDefinitions() { return _types.Values.ToList(); }
+        public IEnumerable<ContentPartDefinition> ListPartDefinitions() { return _parts.Values.ToList(); }
 
         public ContentTypeDefinition GetTypeDefinition(string name) {
             ContentTypeDefinition type;

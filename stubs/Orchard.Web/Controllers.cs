@@ -130,6 +130,8 @@ namespace Orchard.Web.Controllers {
         /// <summary>The part named after the type (as the host gives each type for its own fields).</summary>
         public ActionResult Index(string id) {
             ViewBag.Types = _definitions.ListTypeDefinitions().Select(t => t.Name).OrderBy(n => n).ToList();
+            ViewBag.Type = id == null ? null : _definitions.GetTypeDefinition(id);
+            ViewBag.Attachable = _definitions.ListPartDefinitions().Where(p => p.Settings.ContainsKey("ContentPartSettings.Attachable")).Select(p => p.Name).ToList();
             return View(id == null ? null : _definitions.GetPartDefinition(id));
         }
 
@@ -137,6 +139,14 @@ namespace Orchard.Web.Controllers {
         public ActionResult Add(string id, string name, string fieldType) {
             _definitions.AlterPartDefinition(id, part => part.WithField(name, field => field.OfType(fieldType)));
             if (_definitions.GetTypeDefinition(id) != null) _definitions.AlterTypeDefinition(id, type => type.WithPart(id));
+            return RedirectToAction("Index", new { id });
+        }
+
+        /// <summary>Attaches a part whose definition is Attachable to the type.</summary>
+        [HttpPost]
+        public ActionResult Attach(string id, string part) {
+            if (_definitions.GetPartDefinition(part).Settings.ContainsKey("ContentPartSettings.Attachable"))
+                _definitions.AlterTypeDefinition(id, type => type.WithPart(part));
             return RedirectToAction("Index", new { id });
         }
 

@@ -56,8 +56,8 @@ namespace Orchard.Web {
         private HttpListenerRequest Request { get { return _context.Request; } }
         private HttpListenerResponse Response { get { return _context.Response; } }
 
-        public override string GetUriPath() { return Request.Url.AbsolutePath; }
-        public override string GetFilePath() { return Request.Url.AbsolutePath; }
+        public override string GetUriPath() { return Uri.UnescapeDataString(Request.Url.AbsolutePath); }
+        public override string GetFilePath() { return GetUriPath(); }
         public override string GetPathInfo() { return ""; }
         public override string GetQueryString() { return Request.Url.Query.TrimStart('?'); }
         public override string GetRawUrl() { return Request.RawUrl; }
@@ -70,7 +70,7 @@ namespace Orchard.Web {
         public override string GetServerName() { return Request.Url.Host; }
         public override string GetFilePathTranslated() { return MapPath(GetFilePath()); }
         public override string MapPath(string virtualPath) {
-            return Path.Combine(HttpRuntime.AppDomainAppPath, Uri.UnescapeDataString(virtualPath).TrimStart('/').Replace('/', Path.DirectorySeparatorChar));
+            return Path.Combine(HttpRuntime.AppDomainAppPath, virtualPath.TrimStart('/').Replace('/', Path.DirectorySeparatorChar));
         }
 
         public override string GetKnownRequestHeader(int index) { return Request.Headers[GetKnownRequestHeaderName(index)]; }
