@@ -18,15 +18,24 @@ namespace Orchard {
     }
 
     public class WorkContext {
+        private readonly System.Func<System.Type, object> _resolve;
+
+        public WorkContext(System.Func<System.Type, object> resolve) { _resolve = resolve; }
+
         public ContentItem CurrentSite { get; set; }
+
+        /// <summary>A service of the current request.</summary>
+        public T Resolve<T>() { return (T)_resolve(typeof(T)); }
     }
 
     public class OrchardServices : IOrchardServices {
         private readonly System.Lazy<IContentManager> _contentManager;
+        private readonly Autofac.ILifetimeScope _scope;
         private WorkContext _workContext;
 
         // The content manager is taken lazily: its drivers may depend on these services.
-        public OrchardServices(DisplayManagement.IShapeFactory shapeFactory, INotifier notifier, System.Lazy<IContentManager> contentManager) {
+        public OrchardServices(DisplayManagement.IShapeFactory shapeFactory, INotifier notifier, System.Lazy<IContentManager> contentManager, Autofac.ILifetimeScope scope) {
+            _scope = scope;
             New = shapeFactory;
             Notifier = notifier;
             _contentManager = contentManager;
@@ -35,7 +44,7 @@ namespace Orchard {
         public dynamic New { get; private set; }
         public INotifier Notifier { get; private set; }
         public IContentManager ContentManager { get { return _contentManager.Value; } }
-        public WorkContext WorkContext { get { return _workContext ?? (_workContext = new WorkContext { CurrentSite = ContentManager.GetSite() }); } }
+        public WorkContext WorkContext { get { return _workContext ?? (_workContext = new WorkContext(type => Autofac.ResolutionExtensions.Resolve(_scope, type)) { CurrentSite = ContentManager.GetSite() }); } }
     }
 }
 

@@ -17,7 +17,11 @@ namespace Orchard.Environment {
         /// </summary>
         public static IContainer CreateContainer(IEnumerable<Assembly> modules, System.Action<ContainerBuilder> registrations = null) {
             var builder = new ContainerBuilder();
-            var types = new[] { typeof(IDependency).Assembly }.Concat(modules).Distinct()
+            var assemblies = modules.ToList();
+            // Outside code a module uses that is itself built on the host (e.g. the LESS compiler service) is composed too.
+            assemblies.AddRange(assemblies.SelectMany(a => a.GetReferencedAssemblies()).Where(r => r.Name != "Orchard.Framework").Select(Load)
+                .Where(a => a != null && a.GetReferencedAssemblies().Any(r => r.Name == "Orchard.Framework")).ToList());
+            var types = new[] { typeof(IDependency).Assembly }.Concat(assemblies).Distinct()
                 .SelectMany(a => a.GetTypes())
                 .Where(t => t.IsClass && !t.IsAbstract && !t.IsGenericTypeDefinition && typeof(IDependency).IsAssignableFrom(t));
             foreach (var type in types) {
@@ -33,6 +37,11 @@ namespace Orchard.Environment {
                     DataMigrationRunner.Run(migration, scope.Resolve<SchemaStore>(), scope.Resolve<IContentDefinitionManager>());
             }
             return container;
+        }
+
+        private static Assembly Load(AssemblyName name) {
+            try { return Assembly.Load(name); }
+            catch (System.IO.IOException) { return null; }
         }
 
         private static void InjectLocalizer(object instance) {

@@ -1,7 +1,5 @@
-using Orchard.Services;
 using System;
 using System.Collections.Generic;
-using Orchard.Logging;
 using System.ComponentModel.DataAnnotations;
 using Orchard.Localization;
 

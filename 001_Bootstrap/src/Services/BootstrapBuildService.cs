@@ -6,11 +6,6 @@ using DotLess.Services;
 using Orchard;
 
 namespace Bootstrap.Services {
-    public interface IBootstrapBuildService : IDependency {
-        string Build();
-        bool BuildToFile();
-    }
-
     public class BootstrapBuildService : IBootstrapBuildService {
         private readonly IBootstrapSettingsService _settings;
         private readonly IEnumerable<IBootstrapFeatureBuilder> _buildProviders;
@@ -46,7 +41,7 @@ namespace Bootstrap.Services {
             var raw = template.ToString();
 
             // The path is passed as the base for resolving relative imports in the generated LESS.
-            var compiled = _lessCompiler.CompileString(raw, @"~/themes/Bootstrap/Styles");
+            var compiled = _lessCompiler.CompileString(raw, @"~/Themes/Bootstrap/Styles");
 
             return compiled;
         }

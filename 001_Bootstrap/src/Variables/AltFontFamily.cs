@@ -3,7 +3,7 @@ using Bootstrap.Services;
 
 namespace Bootstrap.Variables
 {
-    public class AltFontFamily : IBootstrapVariable
+    public class AltFontFamily : IBootstrapVariable, IBootstrapDefaults
     {
         public void Describe(VariableDescriptionContext context) {
             // Listed in the Typography section with ordering value 994, after baseLineHeight at

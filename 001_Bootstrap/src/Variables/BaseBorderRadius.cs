@@ -3,7 +3,7 @@ using Bootstrap.Services;
 
 namespace Bootstrap.Variables
 {
-    public class BaseBorderRadius : IBootstrapVariable
+    public class BaseBorderRadius : IBootstrapVariable, IBootstrapDefaults
     {
         public void Describe(VariableDescriptionContext context) {
             // Placed in the component sizing section with ordering value 994.

@@ -3,7 +3,7 @@ using Bootstrap.Services;
 
 namespace Bootstrap.Variables
 {
-    public class BaseFontFamily : IBootstrapVariable
+    public class BaseFontFamily : IBootstrapVariable, IBootstrapDefaults
     {
         public void Describe(VariableDescriptionContext context) {
             // Typography ordering value 996 puts this between baseFontSize at 997 and

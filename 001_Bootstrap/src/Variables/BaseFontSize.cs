@@ -3,7 +3,7 @@ using Bootstrap.Services;
 
 namespace Bootstrap.Variables
 {
-    public class BaseFontSize : IBootstrapVariable
+    public class BaseFontSize : IBootstrapVariable, IBootstrapDefaults
     {
         public void Describe(VariableDescriptionContext context) {
             // Typography ordering value 997, the highest among the typography variables shown

@@ -3,7 +3,7 @@ using Bootstrap.Services;
 
 namespace Bootstrap.Variables
 {
-    public class BaseLineHeight : IBootstrapVariable
+    public class BaseLineHeight : IBootstrapVariable, IBootstrapDefaults
     {
         public void Describe(VariableDescriptionContext context) {
             // Typography ordering value 995, below baseFontFamily at 996.

@@ -3,7 +3,7 @@ using Bootstrap.Services;
 
 namespace Bootstrap.Variables
 {
-    public class Black : IBootstrapVariable
+    public class Black : IBootstrapVariable, IBootstrapDefaults
     {
         public void Describe(VariableDescriptionContext context) {
             // Grays section with ordering value 1000, the highest value shown for any variable.

@@ -2,7 +2,7 @@ using Bootstrap.Models;
 using Bootstrap.Services;
 
 namespace Bootstrap.Variables {
-    public class Blue : IBootstrapVariable {
+    public class Blue : IBootstrapVariable, IBootstrapDefaults {
         public void Describe(VariableDescriptionContext context) {
             // Accent colour section with ordering value 1000.
             context.Describe("blue", variable => variable.WithSection(VariableSections.AccentColors, 1000));

@@ -3,7 +3,7 @@ using Bootstrap.Services;
 
 namespace Bootstrap.Variables
 {
-    public class ZindexTooltip : IBootstrapVariable
+    public class ZindexTooltip : IBootstrapVariable, IBootstrapDefaults
     {
         public void Describe(VariableDescriptionContext context) {
             // Placed in the z-index section with ordering value 998.
