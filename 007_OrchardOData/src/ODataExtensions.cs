@@ -6,10 +6,8 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Web;
-using Microsoft.OData.Core;
+using Microsoft.OData;
 using Microsoft.OData.Edm;
-using Microsoft.OData.Edm.Library;
-using Microsoft.OData.Edm.Library.Values;
 
 
 namespace Orchard.OData {

@@ -39,9 +39,9 @@ namespace Orchard.Web {
         }
 
         private void RegisterRoutes(RouteCollection routes, IEnumerable<Assembly> modules) {
+            // Route providers and the route handlers they hold live as long as the site.
             var descriptors = new List<RouteDescriptor>();
-            using (var scope = _container.BeginLifetimeScope())
-                foreach (var provider in scope.Resolve<IEnumerable<IRouteProvider>>()) provider.GetRoutes(descriptors);
+            foreach (var provider in _container.Resolve<IEnumerable<IRouteProvider>>()) provider.GetRoutes(descriptors);
             foreach (var descriptor in descriptors.OrderByDescending(d => d.Priority)) routes.Add(descriptor.Name, descriptor.Route);
 
             routes.MapRoute("Admin", "Admin", new { controller = "Admin", action = "Index" });
