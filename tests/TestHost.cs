@@ -14,7 +14,7 @@ namespace Site.Tests {
     /// <summary>The parts composed as the site composes them, with migrations run.</summary>
     public sealed class TestHost : IDisposable {
         public static readonly string[] Modules = {
-            "Bootstrap", "Contrib.DecoratorField", "Contrib.Mod.AccountWidgets", "Mod.CookieDetector", "ZenneVia.FamilyTree",
+            "Bootstrap", "Contrib.DecoratorField", "Contrib.Mod.AccountWidgets", "Mod.CookieDetector", "ZenneVia.FamilyTree", "Orchard.OData",
             "So.CustomShapes", "LORNEREX.SoundCloudHTML5Player", "LORNEREX.SoundCloudWebPlayer"
         };
 
