@@ -14,6 +14,8 @@ namespace Orchard.ContentManagement {
     public interface IContentManager : IDependency {
         ContentItem New(string contentType);
         void Create(ContentItem contentItem);
+        /// <summary>Takes the item and its part records out of the store, e.g. when its first save fails validation.</summary>
+        void Remove(ContentItem contentItem);
         ContentItem Get(int id);
         IEnumerable<ContentItem> List(params string[] contentTypes);
         /// <summary>The "Site" item, made on first use.</summary>
@@ -81,10 +83,15 @@ namespace Orchard.ContentManagement {
 
         public void Create(ContentItem contentItem) {
             lock (_store) {
-                contentItem.Id = _store.Items.Count + 1;
+                contentItem.Id = _store.Items.Keys.DefaultIfEmpty().Max() + 1;
                 _store.Items[contentItem.Id] = contentItem;
             }
             foreach (var filter in Filters) filter.Created(contentItem);
+        }
+
+        public void Remove(ContentItem contentItem) {
+            lock (_store) _store.Items.Remove(contentItem.Id);
+            foreach (var filter in Filters) filter.Removed(contentItem);
         }
 
         public ContentItem Get(int id) {

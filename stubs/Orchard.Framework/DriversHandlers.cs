@@ -183,12 +183,13 @@ namespace Orchard.ContentManagement.Handlers {
         }
     }
 
-    /// <summary>Takes part in an item's life: activated (parts welded), initialized (new), created, loaded.</summary>
+    /// <summary>Takes part in an item's life: activated (parts welded), initialized (new), created, loaded, removed.</summary>
     public abstract class ContentFilter {
         public virtual void Activating(ContentItem item) { }
         public virtual void Initializing(ContentItem item) { }
         public virtual void Created(ContentItem item) { }
         public virtual void Loading(ContentItem item) { }
+        public virtual void Removed(ContentItem item) { }
     }
 
     /// <summary>Welds the part onto items of the content type.</summary>
@@ -230,6 +231,10 @@ namespace Orchard.ContentManagement.Handlers {
 
         public override void Loading(ContentItem item) {
             foreach (var part in Parts(item)) part.Record = _repository.Get(item.Id) ?? part.Record;
+        }
+
+        public override void Removed(ContentItem item) {
+            foreach (var part in Parts(item)) _repository.Delete(part.Record);
         }
     }
 

@@ -67,7 +67,10 @@ namespace Orchard.Web.Controllers {
             var item = ContentManager.New(id);
             ContentManager.Create(item);
             var editor = ContentManager.UpdateEditor(item, this);
-            if (!ModelState.IsValid) return View("Edit", editor);
+            if (!ModelState.IsValid) {
+                ContentManager.Remove(item);
+                return View("Edit", editor);
+            }
             Services.Notifier.Information(new LocalizedString(id + " created"));
             return RedirectToAction("Edit", new { id = item.Id });
         }
