@@ -35,7 +35,8 @@ namespace Orchard.ContentManagement {
     }
 
     public class DefaultContentManager : IContentManager {
-        private static readonly Lazy<Type[]> LoadedTypes = new Lazy<Type[]>(() => AppDomain.CurrentDomain.GetAssemblies()
+        /// <summary>The loaded part and field classes, by which New finds a part or field by its name.</summary>
+        public static readonly Lazy<Type[]> LoadedTypes = new Lazy<Type[]>(() => AppDomain.CurrentDomain.GetAssemblies()
             .Where(a => !a.IsDynamic).SelectMany(a => { try { return a.GetTypes(); } catch (System.Reflection.ReflectionTypeLoadException e) { return e.Types.Where(t => t != null).ToArray(); } })
             .Where(t => t.IsClass && !t.IsAbstract && (typeof(ContentPart).IsAssignableFrom(t) || typeof(ContentField).IsAssignableFrom(t)))
             .ToArray());

@@ -126,8 +126,7 @@ namespace Orchard.Web.Controllers {
         }
 
         public static IEnumerable<string> FieldTypes() {
-            return AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic).SelectMany(a => { try { return a.GetTypes(); } catch { return new Type[0]; } })
-                .Where(t => typeof(ContentField).IsAssignableFrom(t) && t != typeof(ContentField)).Select(t => t.Name);
+            return DefaultContentManager.LoadedTypes.Value.Where(t => typeof(ContentField).IsAssignableFrom(t) && t != typeof(ContentField)).Select(t => t.Name);
         }
 
         /// <summary>The part named after the type (as the host gives each type for its own fields).</summary>
