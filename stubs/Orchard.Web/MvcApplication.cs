@@ -15,17 +15,14 @@ using Orchard.Mvc.Routes;
 namespace Orchard.Web {
     public class MvcApplication : HttpApplication {
         private static IContainer _container;
-        /// <summary>Module ids (assembly names) with their folders, e.g. "~/Modules/So.CustomShapes/".</summary>
-        public static IDictionary<string, string> Extensions { get; private set; }
 
         protected void Application_Start() {
-            Extensions = new[] { "Modules", "Themes" }
-                .Select(kind => Server.MapPath("~/" + kind))
-                .Where(Directory.Exists)
-                .SelectMany(Directory.GetDirectories)
-                .Select(Path.GetFileName)
-                .ToDictionary(id => id, id => Orchard.UI.Resources.ResourceManager.ExtensionPath(id));
-            var assemblies = Extensions.Keys.Select(Assembly.Load).ToList();
+            // Each extension folder, e.g. "~/Modules/So.CustomShapes/", is named by its module id (assembly name).
+            var extensions = new[] { "~/Modules/", "~/Themes/" }
+                .Where(kind => Directory.Exists(Server.MapPath(kind)))
+                .SelectMany(kind => Directory.GetDirectories(Server.MapPath(kind)).Select(dir => kind + Path.GetFileName(dir) + "/"))
+                .ToList();
+            var assemblies = extensions.Select(path => Assembly.Load(path.Split('/')[2])).ToList();
             var host = typeof(MvcApplication).Assembly;
 
             _container = OrchardStarter.CreateContainer(assemblies, builder =>
@@ -35,7 +32,7 @@ namespace Orchard.Web {
             RegisterRoutes(RouteTable.Routes, assemblies);
             ControllerBuilder.Current.SetControllerFactory(new ScopeControllerFactory(assemblies.Concat(new[] { host })));
             ViewEngines.Engines.Clear();
-            ViewEngines.Engines.Add(new ExtensionViewEngine(Extensions.Values));
+            ViewEngines.Engines.Add(new ExtensionViewEngine(extensions));
         }
 
         private void RegisterRoutes(RouteCollection routes, IEnumerable<Assembly> modules) {
