@@ -3,11 +3,14 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Data.Linq;
 using System.IO;
+using System.Linq;
 using System.Web;
+using System.Web.Mvc;
 using System.Web.Routing;
 using Microsoft.OData.Edm;
 using Orchard.OData;
 using Orchard.OData.Services;
+using Orchard.Mvc.Routes;
 using Xunit;
 
 namespace Site.Tests {
@@ -41,6 +44,34 @@ namespace Site.Tests {
                 Assert.Equal(200, status);
                 Assert.Equal("", Get(host, "Nope", out status));
                 Assert.Equal(404, status);
+            }
+        }
+
+        private class PathContext : HttpContextBase {
+            private class PathRequest : HttpRequestBase {
+                private readonly string _path;
+                public PathRequest(string path) { _path = path; }
+                public override string AppRelativeCurrentExecutionFilePath { get { return _path; } }
+                public override string PathInfo { get { return ""; } }
+            }
+
+            private readonly HttpRequestBase _request;
+            public PathContext(string path) { _request = new PathRequest(path); }
+            public override HttpRequestBase Request { get { return _request; } }
+        }
+
+        [Fact]
+        public void The_route_serves_odata_paths_and_is_passed_over_when_building_other_urls() {
+            using (var host = new TestHost()) {
+                var descriptors = new List<RouteDescriptor>();
+                foreach (var provider in host.Resolve<IEnumerable<IRouteProvider>>()) provider.GetRoutes(descriptors);
+                var routes = new RouteCollection();
+                foreach (var descriptor in descriptors.OrderByDescending(d => d.Priority)) routes.Add(descriptor.Name, descriptor.Route);
+                routes.MapRoute("Host", "{controller}/{action}");
+
+                var page = new HttpContextWrapper(new HttpContext(new HttpRequest("", "http://127.0.0.1/Admin", ""), new HttpResponse(TextWriter.Null)));
+                Assert.Equal("/Contents/Index", new UrlHelper(new RequestContext(page, new RouteData()), routes).Action("Index", "Contents"));
+                Assert.IsAssignableFrom<IODataRouteHandler>(routes.GetRouteData(new PathContext("~/odata/SomeSet")).RouteHandler);
             }
         }
 

@@ -16,7 +16,9 @@ namespace Orchard.OData
         }
 
         public void GetRoutes(ICollection<RouteDescriptor> routes) {
-            routes.Add(new RouteDescriptor { Name = "OData", Priority = 10, Route = new Route("odata/{*path}", _routeHandler) });
+            // The area in the data tokens keeps MVC from building other modules' and the host's URLs with this catch-all.
+            routes.Add(new RouteDescriptor { Name = "OData", Priority = 10, Route = new Route("odata/{*path}", new RouteValueDictionary(),
+                new RouteValueDictionary(), new RouteValueDictionary { { "area", "Orchard.OData" } }, _routeHandler) });
         }
     }
 }
