@@ -93,6 +93,20 @@ namespace Site.Tests {
         }
 
         [Fact]
+        public void An_item_without_the_field_values_does_not_stop_the_export_of_the_others() {
+            using (var host = new TestHost()) {
+                var field = NewField(host, true);
+                field.HtmlTag = "span";
+                field.Parameters = "p";
+                field.CssClass = "c";
+                host.Content.Import(new XElement("Page", new XAttribute("Id", 900)));
+
+                var exported = host.Content.List().Select(host.Content.Export).Single(e => (string)e.Attribute("Id") == "1");
+                Assert.Equal(new[] { "span", "p", "c" }, new[] { "HtmlTag", "Parameters", "CssClass" }.Select(a => (string)exported.Element("My_Part.Box").Attribute(a)));
+            }
+        }
+
+        [Fact]
         public void The_settings_editor_is_offered_and_saved_only_for_decorator_fields() {
             using (var host = new TestHost()) {
                 var field = NewField(host, true);

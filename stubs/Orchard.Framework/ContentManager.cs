@@ -151,7 +151,7 @@ namespace Orchard.ContentManagement {
         public XElement Export(ContentItem contentItem) {
             var element = new XElement(XmlConvert.EncodeLocalName(contentItem.ContentType), new XAttribute("Id", contentItem.Id));
             var context = new ExportContentContext(contentItem, element);
-            foreach (var driver in _drivers.OfType<IContentFieldDriver>()) driver.Exporting(context);
+            foreach (var driver in _drivers.OfType<IContentFieldDriver>()) Invoke(driver, d => d.Exporting(context));
             return element;
         }
 
@@ -159,8 +159,14 @@ namespace Orchard.ContentManagement {
             var item = New(XmlConvert.DecodeName(element.Name.LocalName));
             Create(item);
             var context = new ImportContentContext(item, element);
-            foreach (var driver in _drivers.OfType<IContentFieldDriver>()) driver.Importing(context);
+            foreach (var driver in _drivers.OfType<IContentFieldDriver>()) Invoke(driver, d => d.Importing(context));
             return item;
+        }
+
+        /// <summary>Runs one driver's step; an exception from it is logged and the other drivers and items go on.</summary>
+        private static void Invoke(IContentFieldDriver driver, Action<IContentFieldDriver> step) {
+            try { step(driver); }
+            catch (Exception e) { Console.Error.WriteLine(driver.GetType().FullName + ": " + e); }
         }
     }
 }
