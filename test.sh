@@ -5,6 +5,6 @@ cd "$(dirname "$0")"
 if ! command -v mono >/dev/null; then
   apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq mono-complete >/dev/null
 fi
-[ -x node_modules/.bin/lessc ] && [ -d node_modules/bootstrap2 ] || npm ci --no-audit --no-fund
+[ -x node_modules/.bin/lessc ] && [ -d node_modules/bootstrap2 ] && [ -d node_modules/jquery ] || npm ci --no-audit --no-fund
 export MONO_IOMAP=all
 dotnet test tests/Site.Tests.csproj "$@"

@@ -239,6 +239,18 @@ namespace Site.Tests {
         }
 
         [Fact]
+        public void The_theme_layout_loads_jQuery_from_the_site_before_the_bootstrap_scripts() {
+            using (var site = new RunningSite()) {
+                var item = site.Post("/Admin/Contents/Create/ModalLoginWidget", "").Replace("/Admin/Contents/Edit/", "/Contents/Item/");
+                var page = site.Get(new Uri(item).AbsolutePath);
+                var scripts = System.Text.RegularExpressions.Regex.Matches(page, "<script src=\"([^\"]+)\"").Cast<System.Text.RegularExpressions.Match>().Select(m => m.Groups[1].Value).ToList();
+                Assert.Equal("/Scripts/jquery.js", scripts.First());
+                Assert.Contains(scripts, s => s.Contains("/bootstrap-modal.js"));
+                Assert.Contains("jQuery JavaScript Library v1.12.4", site.Get(scripts.First()));
+            }
+        }
+
+        [Fact]
         public void Migrations_create_the_three_tables_and_upgrade_from_versions_one_and_two() {
             using (var host = new TestHost()) {
                 var fresh = host.Resolve<SchemaStore>().Tables;

@@ -1,8 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Diagnostics;
 using System.Globalization;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Web.Mvc;
 using Autofac;
@@ -69,5 +73,47 @@ namespace Site.Tests {
         }
 
         public void AddModelError(string key, LocalizedString errorMessage) { ModelState.AddModelError(key, errorMessage.Text); }
+    }
+
+    /// <summary>The site as ./start.sh lays it out and serves it, in a folder of its own on a free port.</summary>
+    public sealed class RunningSite : IDisposable {
+        private readonly Process _server;
+        private readonly string _folder;
+
+        public RunningSite() {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            Url = "http://127.0.0.1:" + port;
+            _folder = Path.Combine(Path.GetTempPath(), "site-" + port);
+            var root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../.."));
+            var start = new ProcessStartInfo("bash", Path.Combine(root, "start.sh")) { UseShellExecute = false, RedirectStandardOutput = true };
+            start.EnvironmentVariables["PORT"] = port.ToString();
+            start.EnvironmentVariables["SITE"] = _folder;
+            _server = Process.Start(start);
+            for (string line; (line = _server.StandardOutput.ReadLine()) == null || !line.StartsWith("Serving");)
+                if (line == null) throw new InvalidOperationException("The site did not start");
+        }
+
+        public string Url { get; private set; }
+
+        public string Get(string path) { using (var client = new WebClient()) return client.DownloadString(Url + path); }
+
+        /// <summary>Posts the form and answers where the site redirects to.</summary>
+        public string Post(string path, string form) {
+            var request = (HttpWebRequest)WebRequest.Create(Url + path);
+            request.Method = "POST";
+            request.AllowAutoRedirect = false;
+            request.ContentType = "application/x-www-form-urlencoded";
+            using (var body = new StreamWriter(request.GetRequestStream())) body.Write(form);
+            using (var response = request.GetResponse()) return response.Headers["Location"];
+        }
+
+        public void Dispose() {
+            _server.Kill();
+            _server.WaitForExit();
+            Directory.Delete(_folder, true);
+        }
     }
 }

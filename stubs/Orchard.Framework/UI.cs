@@ -117,13 +117,21 @@ namespace Orchard.UI.Resources {
         void BuildManifests(ResourceManifestBuilder builder);
     }
 
-    /// <summary>Resolves resource names through every module's manifest.</summary>
+    /// <summary>The host's own resources, in the site's Scripts folder: jQuery (npm jquery 1.12.4), which the theme's scripts need.</summary>
+    public class HostResourceManifest : IResourceManifestProvider {
+        public void BuildManifests(ResourceManifestBuilder builder) {
+            builder.Add().DefineScript("jQuery").SetUrl("jquery.min.js", "jquery.js");
+        }
+    }
+
+    /// <summary>Resolves resource names through every module's manifest and the host's.</summary>
     public class ResourceManager : IDependency {
         private readonly ResourceManifestBuilder _builder = new ResourceManifestBuilder();
 
         public ResourceManager(IEnumerable<IResourceManifestProvider> providers) {
             foreach (var provider in providers) {
-                _builder.BasePath = ExtensionPath(provider.GetType().Assembly.GetName().Name);
+                var assembly = provider.GetType().Assembly;
+                _builder.BasePath = assembly == typeof(ResourceManager).Assembly ? "~/" : ExtensionPath(assembly.GetName().Name);
                 provider.BuildManifests(_builder);
             }
         }
