@@ -60,7 +60,8 @@ namespace Orchard.ContentManagement {
             ContentItem.Data[PartKey(name)] = value;
         }
 
-        private string PartKey(string name) { return GetType().Name + "." + name; }
+        /// <summary>The key of the part's stored value of that name in the item's data.</summary>
+        internal string PartKey(string name) { return GetType().Name + "." + name; }
     }
 
     public class ContentPart<TRecord> : ContentPart {
@@ -69,7 +70,7 @@ namespace Orchard.ContentManagement {
         /// <summary>Reads the item's stored value, falling back to the record's.</summary>
         public TProperty Retrieve<TProperty>(Expression<Func<TRecord, TProperty>> targetExpression) {
             var name = PropertyName(targetExpression);
-            if (ContentItem != null && ContentItem.Data.ContainsKey(GetType().Name + "." + name))
+            if (ContentItem != null && ContentItem.Data.ContainsKey(PartKey(name)))
                 return Retrieve<TProperty>(name);
             return Record == null ? default(TProperty) : targetExpression.Compile()(Record);
         }
