@@ -24,18 +24,6 @@ using Xunit;
 
 namespace Site.Tests {
     public class BootstrapTests {
-        private class FormRequest : HttpRequestBase {
-            private readonly NameValueCollection _form;
-            public FormRequest(NameValueCollection form) { _form = form; }
-            public override NameValueCollection Form { get { return _form; } }
-        }
-
-        private class FormContext : HttpContextBase {
-            private readonly HttpRequestBase _request;
-            public FormContext(NameValueCollection form) { _request = new FormRequest(form); }
-            public override HttpRequestBase Request { get { return _request; } }
-        }
-
         private class UploadedFile : HttpPostedFileBase {
             private readonly Stream _stream;
             public UploadedFile(string text) { _stream = new MemoryStream(Encoding.UTF8.GetBytes(text)); }
@@ -68,7 +56,7 @@ namespace Site.Tests {
             var values = new NameValueCollection();
             for (var i = 0; i < form.Length; i += 2) values.Add(form[i], form[i + 1]);
             var controller = new AdminController(host.Resolve<IOrchardServices>(), settings, builder);
-            controller.ControllerContext = new ControllerContext(new FormContext(values), new RouteData(), controller);
+            controller.ControllerContext = new ControllerContext(new StubHttpContext(form: values), new RouteData(), controller);
             return controller;
         }
 

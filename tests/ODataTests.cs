@@ -47,19 +47,6 @@ namespace Site.Tests {
             }
         }
 
-        private class PathContext : HttpContextBase {
-            private class PathRequest : HttpRequestBase {
-                private readonly string _path;
-                public PathRequest(string path) { _path = path; }
-                public override string AppRelativeCurrentExecutionFilePath { get { return _path; } }
-                public override string PathInfo { get { return ""; } }
-            }
-
-            private readonly HttpRequestBase _request;
-            public PathContext(string path) { _request = new PathRequest(path); }
-            public override HttpRequestBase Request { get { return _request; } }
-        }
-
         [Fact]
         public void The_route_serves_odata_paths_and_is_passed_over_when_building_other_urls() {
             using (var host = new TestHost()) {
@@ -71,7 +58,7 @@ namespace Site.Tests {
 
                 var page = new HttpContextWrapper(new HttpContext(new HttpRequest("", "http://127.0.0.1/Admin", ""), new HttpResponse(TextWriter.Null)));
                 Assert.Equal("/Contents/Index", new UrlHelper(new RequestContext(page, new RouteData()), routes).Action("Index", "Contents"));
-                Assert.IsAssignableFrom<IODataRouteHandler>(routes.GetRouteData(new PathContext("~/odata/SomeSet")).RouteHandler);
+                Assert.IsAssignableFrom<IODataRouteHandler>(routes.GetRouteData(new StubHttpContext(path: "~/odata/SomeSet")).RouteHandler);
             }
         }
 

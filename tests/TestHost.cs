@@ -8,6 +8,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Web;
 using System.Web.Mvc;
 using Autofac;
 using Orchard.ContentManagement;
@@ -73,6 +74,21 @@ namespace Site.Tests {
         }
 
         public void AddModelError(string key, LocalizedString errorMessage) { ModelState.AddModelError(key, errorMessage.Text); }
+    }
+
+    /// <summary>A request that answers only its posted form (for controllers) and its app-relative path (for routes).</summary>
+    public class StubHttpContext : HttpContextBase {
+        private class StubRequest : HttpRequestBase {
+            public NameValueCollection FormValues;
+            public string Path;
+            public override NameValueCollection Form { get { return FormValues; } }
+            public override string AppRelativeCurrentExecutionFilePath { get { return Path; } }
+            public override string PathInfo { get { return ""; } }
+        }
+
+        private readonly HttpRequestBase _request;
+        public StubHttpContext(NameValueCollection form = null, string path = null) { _request = new StubRequest { FormValues = form, Path = path }; }
+        public override HttpRequestBase Request { get { return _request; } }
     }
 
     /// <summary>The site as ./start.sh lays it out and serves it, in a folder of its own on a free port.</summary>
