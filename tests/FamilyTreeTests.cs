@@ -1,6 +1,10 @@
 using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Globalization;
 using System.Linq;
+using System.Security.Principal;
 using System.Web.Mvc;
+using System.Web.Routing;
 using Orchard.ContentManagement.MetaData;
 using Orchard.Data;
 using Orchard.Data.Migration.Schema;
@@ -49,6 +53,23 @@ namespace Site.Tests {
                 Assert.Equal("success", ((JsonResult)controller.DeleteTag(children.Single().Id)).Data);
                 Assert.Empty((IEnumerable<FamilyMemberRecord>)((JsonResult)controller.StartingTags(root.Id)).Data);
                 Assert.Equal("success", ((JsonResult)controller.DeleteTag(12345)).Data);
+            }
+        }
+
+        [Fact]
+        public void An_anonymous_visitor_can_neither_add_nor_delete_tags() {
+            using (var host = new TestHost()) {
+                var repository = host.Resolve<IRepository<FamilyMemberRecord>>();
+                repository.Create(new FamilyMemberRecord { name = "root" });
+                var controller = new HomeController(repository) { ValidateRequest = false };
+                var form = new NameValueCollection { { "name", "intruder" }, { "Id", "1" } };
+                controller.ValueProvider = new NameValueCollectionValueProvider(form, CultureInfo.InvariantCulture);
+                foreach (var action in new[] { "AddTag", "DeleteTag" }) {
+                    var request = new StubHttpContext(form) { User = new GenericPrincipal(new GenericIdentity(""), new string[0]) };
+                    Assert.True(new ControllerActionInvoker().InvokeAction(new ControllerContext(request, new RouteData(), controller), action));
+                    Assert.Equal(401, request.Response.StatusCode);
+                }
+                Assert.Equal("root", repository.Table.Single().name);
             }
         }
 

@@ -76,19 +76,35 @@ namespace Site.Tests {
         public void AddModelError(string key, LocalizedString errorMessage) { ModelState.AddModelError(key, errorMessage.Text); }
     }
 
-    /// <summary>A request that answers only its posted form (for controllers) and its app-relative path (for routes).</summary>
+    /// <summary>
+    /// A POST that answers only its form (for controllers), its app-relative path (for routes), its user, its
+    /// items and its response's status and type (for MVC's action invoker).
+    /// </summary>
     public class StubHttpContext : HttpContextBase {
         private class StubRequest : HttpRequestBase {
             public NameValueCollection FormValues;
             public string Path;
             public override NameValueCollection Form { get { return FormValues; } }
+            public override NameValueCollection Headers { get { return new NameValueCollection(); } }
+            public override NameValueCollection QueryString { get { return new NameValueCollection(); } }
+            public override string HttpMethod { get { return "POST"; } }
             public override string AppRelativeCurrentExecutionFilePath { get { return Path; } }
             public override string PathInfo { get { return ""; } }
         }
 
+        private class StubResponse : HttpResponseBase {
+            public override int StatusCode { get; set; }
+            public override string ContentType { get; set; }
+            public override void Write(string s) { }
+        }
+
         private readonly HttpRequestBase _request;
+        private readonly HttpResponseBase _response = new StubResponse();
         public StubHttpContext(NameValueCollection form = null, string path = null) { _request = new StubRequest { FormValues = form, Path = path }; }
         public override HttpRequestBase Request { get { return _request; } }
+        public override HttpResponseBase Response { get { return _response; } }
+        public override System.Collections.IDictionary Items { get { return new System.Collections.Hashtable(); } }
+        public override System.Security.Principal.IPrincipal User { get; set; }
     }
 
     /// <summary>The site as ./start.sh lays it out and serves it, in a folder of its own on a free port.</summary>

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Security.Principal;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.Routing;
@@ -57,6 +58,11 @@ namespace Orchard.Web {
 
         protected void Application_BeginRequest() {
             Context.Items[typeof(ILifetimeScope)] = _container.BeginLifetimeScope();
+        }
+
+        /// <summary>No sign-in: every visitor is the site owner, signed in.</summary>
+        protected void Application_AuthenticateRequest() {
+            Context.User = new GenericPrincipal(new GenericIdentity("admin"), new string[0]);
         }
 
         protected void Application_EndRequest() {

@@ -16,13 +16,13 @@ namespace ZenneVia.FamilyTree.Controllers {
             _familyMemberRepository = familyMemberRepository;
         }
 
-        [HttpPost]
+        [HttpPost, Authorize]
         public ActionResult AddTag(FamilyMemberRecord record) {
             _familyMemberRepository.Create(record);
             return Json(record);
         }
 
-        [HttpPost]
+        [HttpPost, Authorize]
         public ActionResult DeleteTag(int Id) {
             var tag = _familyMemberRepository.Get(Id);
             if(tag != null) _familyMemberRepository.Delete(tag);
