@@ -15,8 +15,7 @@ namespace Orchard.Web {
             var site = Path.GetFullPath(args[0]);
             var port = int.Parse(args[1]);
             var listener = (Listener)ApplicationHost.CreateApplicationHost(typeof(Listener), "/", site);
-            Console.WriteLine("Serving " + site + " at http://127.0.0.1:" + port + "/");
-            listener.Run(port);
+            listener.Run(port, "Serving " + site + " at http://127.0.0.1:" + port + "/");
         }
     }
 
@@ -24,10 +23,12 @@ namespace Orchard.Web {
     public class Listener : MarshalByRefObject {
         public override object InitializeLifetimeService() { return null; }
 
-        public void Run(int port) {
+        /// <summary>Writes the started line once the listener takes requests.</summary>
+        public void Run(int port, string started) {
             var listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
+            Console.WriteLine(started);
             while (true) {
                 var context = listener.GetContext();
                 ThreadPool.QueueUserWorkItem(_ => {
