@@ -149,6 +149,50 @@ namespace Site.Tests {
                 Assert.Equal("#fefefe", settings.GetValue("white"));
                 Assert.Equal("#555", settings.GetValue("gray"));
                 Assert.Equal(2, host.Resolve<IRepository<BootstrapVariableRecord>>().Table.Count() + host.Resolve<IRepository<BootstrapFeatureRecord>>().Table.Count());
+
+                Assert.Equal("Import", ((RedirectToRouteResult)Admin(host, null).PostImport(null)).RouteValues["action"]);
+                Assert.Equal("Choose a file to import.", Notice(host));
+            }
+        }
+
+        [Fact]
+        public void A_setting_or_variable_with_no_value_is_exported_without_one_and_import_skips_it() {
+            using (var host = new TestHost()) {
+                Func<IBootstrapSettingsService> settings = () => new BootstrapSettingsService(host.Resolve<IRepository<BootstrapFeatureRecord>>(),
+                    host.Resolve<IRepository<BootstrapVariableRecord>>(), host.Resolve<IRepository<BootstrapSettingRecord>>(), new IBootstrapFeature[0],
+                    new IBootstrapVariable[] { new Bootstrap.Variables.Black() }, new IBootstrapSetting[] { new ChoiceSetting() }, new IBootstrapDefaults[0]);
+                var document = settings().Export();
+                Assert.Equal(new[] { "navbarStyle", "black" }, document.Descendants().Where(e => e.Attribute("name") != null && e.Attribute("value") == null).Select(e => (string)e.Attribute("name")));
+
+                settings().Import(document);
+                Assert.Null(settings().GetValue("black"));
+                Assert.Empty(host.Resolve<IRepository<BootstrapSettingRecord>>().Table);
+            }
+        }
+
+        [Fact]
+        public void Going_back_to_the_defaults_takes_effect_at_once() {
+            using (var host = new TestHost()) {
+                var settings = Settings(host);
+                Action<bool, string, string> set = (wells, linkColor, fluidLayout) => {
+                    settings.SetFeature("Wells", wells);
+                    settings.SetValue("linkColor", linkColor);
+                    settings.SetSetting("fluidLayout", fluidLayout);
+                };
+                Action defaults = () => {
+                    Assert.True(settings.IsEnabled("Wells"));
+                    Assert.Equal("#08c", settings.GetValue("linkColor"));
+                    Assert.Equal("false", settings.GetSetting("fluidLayout"));
+                };
+                set(false, "#f00", "true");
+                set(true, "", "false");
+                defaults();
+
+                set(false, "#f00", "true");
+                settings.RestoreFeatureDefaults();
+                settings.RestoreVariableDefaults();
+                settings.RestoreSettingDefaults();
+                defaults();
             }
         }
 
@@ -235,6 +279,20 @@ namespace Site.Tests {
                 Assert.Equal("/Scripts/jquery.js", scripts.First());
                 Assert.Contains(scripts, s => s.Contains("/bootstrap-modal.js"));
                 Assert.Contains("jQuery JavaScript Library v1.12.4", site.Get(scripts.First()));
+            }
+        }
+
+        [Fact]
+        public void A_save_whose_build_fails_keeps_the_previous_stylesheet() {
+            using (var site = new RunningSite()) {
+                site.Post("/admin/bootstrap/settings", "fluidLayout=true%2Cfalse&fixedNavbar=true%2Cfalse");
+                Assert.Contains(".well {", site.Get("/Themes/Bootstrap/Styles/bootstrap.css"));
+
+                var form = System.Text.RegularExpressions.Regex.Matches(site.Get("/admin/bootstrap/variables"), "name=\"(\\w+)\" type=\"text\" value=\"([^\"]*)\"")
+                    .Cast<System.Text.RegularExpressions.Match>().Select(m => m.Groups[1].Value + "=" +
+                        Uri.EscapeDataString(m.Groups[1].Value == "linkColor" ? "darken(" : System.Net.WebUtility.HtmlDecode(m.Groups[2].Value)));
+                Assert.Throws<System.Net.WebException>(() => site.Post("/admin/bootstrap/variables", string.Join("&", form)));
+                Assert.Contains(".well {", site.Get("/Themes/Bootstrap/Styles/bootstrap.css"));
             }
         }
 

@@ -11,8 +11,7 @@ namespace Bootstrap
         {
             // Maps fixed admin URLs to the Admin controller actions that the menu links to. A URL
             // is needed here for each action the menu exposes. The last route serves the debug
-            // stylesheet path through the Bootstrap controller's Build action, with priority 1000
-            // placed among its defaults.
+            // stylesheet path through the Bootstrap controller's Build action, with priority 1000.
             return new[] {
                 new RouteDescriptor {
                     // Every admin route pins area, controller and action in its defaults and has
@@ -93,14 +92,14 @@ namespace Bootstrap
 						new RouteValueDictionary {
                             {"area", "Bootstrap"},
                             {"controller", "Bootstrap"},
-                            {"action", "Build"},
-                            {"priority", 1000}
+                            {"action", "Build"}
 						},
                         new RouteValueDictionary(),
                         new RouteValueDictionary {
                             {"area", "Bootstrap"}
                         },
-                        new MvcRouteHandler())
+                        new MvcRouteHandler()),
+                    Priority = 1000
                 }
             };
         }

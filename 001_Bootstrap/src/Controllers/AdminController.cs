@@ -136,7 +136,7 @@ namespace Bootstrap.Controllers
                 var inputValue = false;
                 // Missing or unparseable input leaves the feature unchanged instead of switching
                 // it off.
-                if(!bool.TryParse(Request.Form[kv.Key].Split(',')[0], out inputValue)) continue;
+                if(!bool.TryParse((Request.Form[kv.Key] ?? "").Split(',')[0], out inputValue)) continue;
 
                 if (kv.Value.Enabled != inputValue) _settings.SetFeature(kv.Key, inputValue);
             }
@@ -195,6 +195,13 @@ namespace Bootstrap.Controllers
         [HttpPost, ActionName("Import")]
         public ActionResult PostImport(HttpPostedFileBase source)
         {
+            // A form posted without a file binds no source: nothing is imported.
+            if (source == null)
+            {
+                _services.Notifier.Add(NotifyType.Error, T("Choose a file to import."));
+                return RedirectToAction("Import");
+            }
+
             // DTDs are ignored and no resolver is set, so an uploaded file cannot pull in external
             // entities or files.
             var readerSettings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null };

@@ -50,13 +50,15 @@ namespace Bootstrap.Services {
             var path = System.Web.Hosting.HostingEnvironment.MapPath(@"~/Themes/Bootstrap/Styles");
             var file = path + @"\bootstrap.css";
 
-            // FileMode.Create truncates an existing bootstrap.css, so a failure partway through
-            // Build leaves the old file in place only if it throws before this line.
+            // The stylesheet is built before FileMode.Create truncates an existing bootstrap.css, so a
+            // failing Build leaves the old file in place; the writer closes the file even on failure.
+            var css = Build();
             var f = new System.IO.FileStream(file, System.IO.FileMode.Create, System.IO.FileAccess.Write);
-            var stream = new System.IO.StreamWriter(f);
-            stream.Write(Build());
-            stream.Flush();
-            stream.Close();
+            using (var stream = new System.IO.StreamWriter(f)) {
+                stream.Write(css);
+                stream.Flush();
+                stream.Close();
+            }
             // Returns true whenever no exception is thrown; failures surface as exceptions, not
             // false.
             return true;

@@ -144,8 +144,10 @@ namespace Bootstrap.Services {
             if (_featureDefaults.ContainsKey(name) && enabled == _featureDefaults[name].IsEnabled) {
                 // When setting back to default state, the override is deleted as to render
                 // it irrelevant.  This way, if the default is changed, it will apply.
-                if (_featureSettings.ContainsKey(name))
+                if (_featureSettings.ContainsKey(name)) {
                     _featureRepository.Delete(_featureSettings[name]);
+                    _featureSettings.Remove(name);
+                }
                 return true;
             }
 
@@ -189,8 +191,10 @@ namespace Bootstrap.Services {
             if (_variableDefaults.ContainsKey(name) && (value == _variableDefaults[name].Value || value == "")) {
                 // When setting back to default state, the override is deleted as to render
                 // it irrelevant.  This way, if the default is changed, it will apply.
-                if (_variableSettings.ContainsKey(name))
+                if (_variableSettings.ContainsKey(name)) {
                     _variableRepository.Delete(_variableSettings[name]);
+                    _variableSettings.Remove(name);
+                }
                 return true;
             }
 
@@ -224,8 +228,10 @@ namespace Bootstrap.Services {
             if (_settingDefaults.ContainsKey(name) && (value == _settingDefaults[name].Value || value == "")) {
                 // When setting back to default state, the override is deleted as to render
                 // it irrelevant.  This way, if the default is changed, it will apply.
-                if (_settings.ContainsKey(name))
+                if (_settings.ContainsKey(name)) {
                     _settingRepository.Delete(_settings[name]);
+                    _settings.Remove(name);
+                }
                 return true;
             }
 
@@ -275,6 +281,7 @@ namespace Bootstrap.Services {
             foreach (var feature in _availableFeatures.Where(feature => _featureDefaults.ContainsKey(feature.Key) &&
                 _featureSettings.ContainsKey(feature.Key))) {
                 _featureRepository.Delete(_featureSettings[feature.Key]);
+                _featureSettings.Remove(feature.Key);
             }
             return true;
         }
@@ -287,6 +294,7 @@ namespace Bootstrap.Services {
             foreach (var variable in _availableVariables.Where(variable => _variableDefaults.ContainsKey(variable.Key) &&
                 _variableSettings.ContainsKey(variable.Key))) {
                 _variableRepository.Delete(_variableSettings[variable.Key]);
+                _variableSettings.Remove(variable.Key);
             }
             return true;
         }
@@ -298,13 +306,15 @@ namespace Bootstrap.Services {
             foreach (var setting in _availableSettings.Where(setting => _settingDefaults.ContainsKey(setting.Key) &&
                 _settings.ContainsKey(setting.Key))) {
                 _settingRepository.Delete(_settings[setting.Key]);
+                _settings.Remove(setting.Key);
             }
             return true;
         }
 
         /// <summary>
         /// The root holds three sections in a fixed order: settings, features, variables. Each
-        /// entry carries the effective value (override or default), not just stored overrides.
+        /// entry carries the effective value (override or default), not just stored overrides; an
+        /// entry with no value has no value attribute, which Import skips.
         /// </summary>
         public XDocument Export() {
             var document = XDocument.Parse("<bootstrap/>");
@@ -315,7 +325,7 @@ namespace Bootstrap.Services {
                 var value = GetSetting(setting.Name);
                 settingsElt.Add(new XElement("setting",
                     new XAttribute("name", setting.Name),
-                    new XAttribute("value", value)));
+                    value == null ? null : new XAttribute("value", value)));
             }
             if (document.Root != null) {
                 document.Root.Add(settingsElt);
@@ -340,7 +350,7 @@ namespace Bootstrap.Services {
 
                 variablesElt.Add(new XElement("variable",
                     new XAttribute("name", variable.Name),
-                    new XAttribute("value", value.ToString(CultureInfo.InvariantCulture))));
+                    value == null ? null : new XAttribute("value", value.ToString(CultureInfo.InvariantCulture))));
             }
             if (document.Root != null) {
                 document.Root.Add(variablesElt);
