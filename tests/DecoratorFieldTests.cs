@@ -93,7 +93,7 @@ namespace Site.Tests {
         }
 
         [Fact]
-        public void An_item_without_the_field_values_does_not_stop_the_export_of_the_others() {
+        public void An_item_without_the_field_values_exports_the_div_fallback_and_does_not_stop_the_others() {
             using (var host = new TestHost()) {
                 var field = NewField(host, true);
                 field.HtmlTag = "span";
@@ -101,8 +101,9 @@ namespace Site.Tests {
                 field.CssClass = "c";
                 host.Content.Import(new XElement("Page", new XAttribute("Id", 900)));
 
-                var exported = host.Content.List().Select(host.Content.Export).Single(e => (string)e.Attribute("Id") == "1");
-                Assert.Equal(new[] { "span", "p", "c" }, new[] { "HtmlTag", "Parameters", "CssClass" }.Select(a => (string)exported.Element("My_Part.Box").Attribute(a)));
+                var exported = host.Content.List().Select(host.Content.Export).ToLookup(e => (string)e.Attribute("Id") == "1");
+                Assert.Equal(new[] { "span", "p", "c" }, new[] { "HtmlTag", "Parameters", "CssClass" }.Select(a => (string)exported[true].Single().Element("My_Part.Box").Attribute(a)));
+                Assert.Equal("div", (string)exported[false].Single().Element("My_Part.Box").Attribute("HtmlTag"));
             }
         }
 

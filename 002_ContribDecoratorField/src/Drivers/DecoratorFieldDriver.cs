@@ -114,9 +114,12 @@ namespace Contrib.DecoratorField.Drivers {
         }
         
         protected override void Exporting(ContentPart part, Fields.DecoratorField field, ExportContentContext context) {
-            // Parsing normalises the tag's case, e.g. "DIV" is written as "div"; a stored value
-            // that is not an enum member makes Enum.Parse throw.
-            context.Element(GetPrefix(field, part)).SetAttributeValue("HtmlTag", Enum.Parse(typeof(HtmlTagDisplay), field.Storage.Get<string>("HtmlTag"), true));
+            // Parsing normalises the tag's case, e.g. "DIV" is written as "div"; an empty, unknown
+            // or missing tag is written as div, as the editor shows it.
+            HtmlTagDisplay htmlTag;
+            if (!Enum.TryParse(field.Storage.Get<string>("HtmlTag"), true, out htmlTag))
+                htmlTag = HtmlTagDisplay.div;
+            context.Element(GetPrefix(field, part)).SetAttributeValue("HtmlTag", htmlTag);
             context.Element(GetPrefix(field, part)).SetAttributeValue("Parameters", field.Storage.Get<string>("Parameters"));
             context.Element(GetPrefix(field, part)).SetAttributeValue("CssClass", field.Storage.Get<string>("CssClass"));
         }
