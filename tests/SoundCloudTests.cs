@@ -11,8 +11,7 @@ namespace Site.Tests {
         [Fact]
         public void The_html5_player_part_edits_displays_and_requires_its_fields() {
             using (var host = new TestHost()) {
-                host.Resolve<IContentDefinitionManager>().AlterTypeDefinition("Player", t => t.WithPart("SoundCloudHTML5PlayerPart"));
-                var item = host.Create("Player");
+                var item = host.Create("SoundCloudHTML5PlayerRecord");
                 var empty = new FormUpdater("SoundCloudHTML5PlayerPart.TrackName", "");
                 host.Content.UpdateEditor(item, empty);
                 Assert.Equal(2, empty.ModelState.Count(m => m.Value.Errors.Any()));

@@ -34,8 +34,7 @@ namespace LORNEREX.SoundCloudHTML5Player {
         /// </summary>
         public int UpdateFrom2() {
             ContentDefinitionManager.AlterTypeDefinition("SoundCloudHTML5PlayerRecord", cfg => cfg.
-                WithPart("TrackTitlePart").
-                WithPart("TrackURLPart").
+                WithPart("SoundCloudHTML5PlayerPart").
                 Creatable().
                 Indexed());
 
