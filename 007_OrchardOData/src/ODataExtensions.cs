@@ -223,11 +223,11 @@ namespace Orchard.OData {
                 return null;
             }
 
-            // Checked before the enum test below: an enum's type code is that of its underlying
-            // type, so an enum based on UInt16, UInt32 or UInt64 is converted to a number here and
-            // never reaches the enum branch.
+            // An enum's type code is that of its underlying type, so enums skip this switch: one
+            // based on UInt16, UInt32 or UInt64 reaches the enum branch below, as the model's
+            // String declares.
             var valueType = value.GetType();
-            switch (Type.GetTypeCode(valueType))
+            switch (valueType.IsEnum ? TypeCode.Object : Type.GetTypeCode(valueType))
             {
                 case TypeCode.Char:
                     // IEdm does not support char primitive type.
@@ -255,15 +255,14 @@ namespace Orchard.OData {
                     if (dt.Kind == DateTimeKind.Utc || dt.Kind == DateTimeKind.Local)
                     {
                         // Utc and Local values are first brought to UTC, then shown at the zone's
-                        // base offset, so daylight saving is not applied to the offset.
-                        return new DateTimeOffset(dt.ToUniversalTime()).ToOffset(timeZoneInfo.BaseUtcOffset);
+                        // offset in force at that moment, daylight saving included.
+                        return new DateTimeOffset(dt.ToUniversalTime()).ToOffset(timeZoneInfo.GetUtcOffset(dt.ToUniversalTime()));
                     }
 
                     // Unspecified values are read as wall-clock time in the configured zone, using
-                    // the offset in force at that moment, before the same base-offset shift as
-                    // above.
+                    // the offset in force at that moment, and are shown at that offset.
                     DateTimeOffset dtOffset = new DateTimeOffset(dt, timeZoneInfo.GetUtcOffset(dt));
-                    return dtOffset.ToUniversalTime().ToOffset(timeZoneInfo.BaseUtcOffset);
+                    return dtOffset.ToUniversalTime().ToOffset(timeZoneInfo.GetUtcOffset(dtOffset));
 
                 default:
                     break;
