@@ -48,6 +48,12 @@ namespace Site.Tests {
 
         private static IBootstrapSettingsService Settings(TestHost host) { return host.Container.BeginLifetimeScope().Resolve<IBootstrapSettingsService>(); }
 
+        /// <summary>A service over the site's stores that describes the choice setting and the given variables, with the given defaults.</summary>
+        private static IBootstrapSettingsService ChoiceSettings(TestHost host, IBootstrapVariable[] variables, IBootstrapDefaults[] defaults) {
+            return new BootstrapSettingsService(host.Resolve<IRepository<BootstrapFeatureRecord>>(), host.Resolve<IRepository<BootstrapVariableRecord>>(),
+                host.Resolve<IRepository<BootstrapSettingRecord>>(), new IBootstrapFeature[0], variables, new IBootstrapSetting[] { new ChoiceSetting() }, defaults);
+        }
+
         private static AdminController Admin(TestHost host, RecordingBuilder builder, params string[] form) {
             return Admin(host, host.Container.BeginLifetimeScope().Resolve<IBootstrapSettingsService>(), builder, form);
         }
@@ -80,9 +86,7 @@ namespace Site.Tests {
         [Fact]
         public void A_choice_outside_the_choices_keeps_the_stored_value() {
             using (var host = new TestHost()) {
-                Func<IBootstrapSettingsService> settings = () => new BootstrapSettingsService(host.Resolve<IRepository<BootstrapFeatureRecord>>(),
-                    host.Resolve<IRepository<BootstrapVariableRecord>>(), host.Resolve<IRepository<BootstrapSettingRecord>>(), new IBootstrapFeature[0], new IBootstrapVariable[0],
-                    new IBootstrapSetting[] { new ChoiceSetting() }, new IBootstrapDefaults[] { new ChoiceSetting() });
+                Func<IBootstrapSettingsService> settings = () => ChoiceSettings(host, new IBootstrapVariable[0], new IBootstrapDefaults[] { new ChoiceSetting() });
                 Admin(host, settings(), new RecordingBuilder(), "navbarStyle", "dark").PostSettings();
                 Admin(host, settings(), new RecordingBuilder(), "navbarStyle", "neon").PostSettings();
                 Assert.Equal("dark", settings().GetSetting("navbarStyle"));
@@ -158,9 +162,7 @@ namespace Site.Tests {
         [Fact]
         public void A_setting_or_variable_with_no_value_is_exported_without_one_and_import_skips_it() {
             using (var host = new TestHost()) {
-                Func<IBootstrapSettingsService> settings = () => new BootstrapSettingsService(host.Resolve<IRepository<BootstrapFeatureRecord>>(),
-                    host.Resolve<IRepository<BootstrapVariableRecord>>(), host.Resolve<IRepository<BootstrapSettingRecord>>(), new IBootstrapFeature[0],
-                    new IBootstrapVariable[] { new Bootstrap.Variables.Black() }, new IBootstrapSetting[] { new ChoiceSetting() }, new IBootstrapDefaults[0]);
+                Func<IBootstrapSettingsService> settings = () => ChoiceSettings(host, new IBootstrapVariable[] { new Bootstrap.Variables.Black() }, new IBootstrapDefaults[0]);
                 var document = settings().Export();
                 Assert.Equal(new[] { "navbarStyle", "black" }, document.Descendants().Where(e => e.Attribute("name") != null && e.Attribute("value") == null).Select(e => (string)e.Attribute("name")));
 
