@@ -17,8 +17,8 @@ namespace Bootstrap
         /// </summary>
         public static string Classify(dynamic model, string prefix, params string[] shapes)
         {
-            Func<dynamic, bool> isNull = x => x != null;
-            int count = Count(model, isNull, shapes);
+            Func<dynamic, bool> isNotNull = x => x != null;
+            int count = Count(model, isNotNull, shapes);
 
             return toClass(prefix, count);
         }

@@ -103,8 +103,8 @@ namespace Contrib.DecoratorField.Drivers {
 
         protected override void Importing(ContentPart part, Fields.DecoratorField field, ImportContentContext context) {
             // Attributes absent from the import leave the current stored value untouched.
-            var httpTagValue = context.Attribute(GetPrefix(field, part), "HtmlTag");
-            if (httpTagValue != null) field.Storage.Set<string>("HtmlTag", httpTagValue);
+            var htmlTagValue = context.Attribute(GetPrefix(field, part), "HtmlTag");
+            if (htmlTagValue != null) field.Storage.Set<string>("HtmlTag", htmlTagValue);
             
             var parametersValue = context.Attribute(GetPrefix(field, part), "Parameters");
             if (parametersValue != null) field.Storage.Set<string>("Parameters", parametersValue);
