@@ -38,8 +38,8 @@ namespace Bootstrap
             // Settings, the same action as the first child, so both carry the SiteOwner
             // permission.
             builder.Add(T("Appearance"), "15", menu =>
-                ((NavigationBuilder)menu.Action("Settings", "Admin", new { area = "Bootstrap" })
-                    .Permission(StandardPermissions.SiteOwner))
+                menu.Action("Settings", "Admin", new { area = "Bootstrap" })
+                    .Permission(StandardPermissions.SiteOwner)
                         .Add(T("Settings"), s => s.Action("Settings", "Admin", new { area = "Bootstrap" })
                             .Permission(StandardPermissions.SiteOwner))
                         .Add(T("Features"), f => f.Action("Features", "Admin", new { area = "Bootstrap" })

@@ -41,9 +41,7 @@ namespace Bootstrap.Services {
             var raw = template.ToString();
 
             // The path is passed as the base for resolving relative imports in the generated LESS.
-            var compiled = _lessCompiler.CompileString(raw, @"~/Themes/Bootstrap/Styles");
-
-            return compiled;
+            return _lessCompiler.CompileString(raw, @"~/Themes/Bootstrap/Styles");
         }
 
         public bool BuildToFile() {

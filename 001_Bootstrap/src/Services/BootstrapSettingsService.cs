@@ -350,7 +350,7 @@ namespace Bootstrap.Services {
 
                 variablesElt.Add(new XElement("variable",
                     new XAttribute("name", variable.Name),
-                    value == null ? null : new XAttribute("value", value.ToString(CultureInfo.InvariantCulture))));
+                    value == null ? null : new XAttribute("value", value)));
             }
             if (document.Root != null) {
                 document.Root.Add(variablesElt);

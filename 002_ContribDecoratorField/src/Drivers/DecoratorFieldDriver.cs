@@ -37,8 +37,6 @@ namespace Contrib.DecoratorField.Drivers {
         }
 
         protected override DriverResult Display(ContentPart part, Fields.DecoratorField field, string displayType, dynamic shapeHelper) {
-            var settings = field.PartFieldDefinition.Settings.GetModel<DecoratorFieldSettings>();
-
             return ContentShape(
                 "Fields_Contrib_Decorator",
                 field.Name,
@@ -47,7 +45,6 @@ namespace Contrib.DecoratorField.Drivers {
         }
 
         protected override DriverResult Editor(ContentPart part, Fields.DecoratorField field, dynamic shapeHelper) {
-            var settings = field.PartFieldDefinition.Settings.GetModel<DecoratorFieldSettings>();
             HtmlTagDisplay htmlTag;
             // Stored values are compared case-insensitively; an empty, unknown or missing tag
             // falls back to div so the editor still renders.
