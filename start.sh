@@ -10,10 +10,10 @@ fi
 dotnet build stubs/Orchard.Web/Orchard.Web.csproj -nologo -v q -o "$site/bin"
 cp stubs/Orchard.Web/Web.config stubs/Orchard.Web/Global.asax stubs/Orchard.Web/_ViewStart.cshtml "$site/"
 rm -rf "$site/Views" "$site/Modules" "$site/Themes" && cp -r stubs/Orchard.Web/Views "$site/Views"
-# Each part's src/ is its extension folder, named by its assembly: a theme (Theme.txt) under Themes/, a module under Modules/.
-for project in [0-9][0-9][0-9]_*/src/*.csproj; do
+# Each extension folder is named by its assembly and laid out as it is here: a theme under Themes/, a module under Modules/.
+for project in Modules/*/*.csproj Themes/*/*.csproj; do
   src=$(dirname "$project"); id=$(basename "$project" .csproj)
-  [ -f "$src/Theme.txt" ] && kind=Themes || kind=Modules
+  kind=$(dirname "$src")
   [ -f "$site/bin/$id.dll" ] || continue
   mkdir -p "$site/$kind/$id"
   (cd "$src" && find . -type f ! -name '*.cs' ! -name '*.csproj' ! -path './bin/*' ! -path './obj/*' -exec cp --parents {} "$site/$kind/$id/" \;)

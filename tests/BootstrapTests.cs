@@ -259,7 +259,7 @@ namespace Site.Tests {
                 Assert.Equal("~/Themes/Bootstrap/Styles/bootstrap.debug.css", manifest.Styles["bootstrap"].ResolveUrl(true));
                 var root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../.."));
                 Assert.All(manifest.Scripts.Values, s => Assert.True(
-                    File.Exists(Path.Combine(root, "node_modules/bootstrap2/js", s.Url)) || File.Exists(Path.Combine(root, "001_Bootstrap/src/Scripts", s.Url)), s.Url));
+                    File.Exists(Path.Combine(root, "node_modules/bootstrap2/js", s.Url)) || File.Exists(Path.Combine(root, "Themes/Bootstrap/Scripts", s.Url)), s.Url));
             }
         }
 
